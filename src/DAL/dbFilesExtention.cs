@@ -1156,13 +1156,13 @@ namespace DAL
                         break;
                     }
                 }
-                if ((iEntry.Equals(0)) &&
+                if ((iEntry.Equals(-1)) &&
                      (!Found_98))	// didn't find
                 {
                     status = (ErrorGlobal)119;
                     return;
                 }
-                if ((!iEntry.Equals(0)) &&
+                if ((!iEntry.Equals(-1)) &&
                      (i == _info.no_entries))	// didn't find new entry
                 {
                     status = (ErrorGlobal)124;
