@@ -26,6 +26,8 @@ namespace DAL.Tests
             clsCeilDetails ceilD = ceiling_4_1.ceilD;
             Assert.Equal((0, 900, 40, 200, 80, 100, 40, ErrorGlobal.CommonOK1000),
                 (ceiling_4_1.iEntry, ceilD.uflFloor, ceilD.clOfflineFloor, ceilD.shekelFloor, ceilD.refundFloor, ceilD.cnpFloor, ceilD.refundCnpFloor, ceiling_4_1.status));
+            ceiling_4_1.isExist(2, 7);
+            Assert.Equal((-1, ErrorGlobal.InternalErr146), (ceiling_4_1.iEntry, ceiling_4_1.status));
 
             Ceiling_4_3Ex ceiling_4_3 = new Ceiling_4_3Ex(new clsShareDetails(), write(table_4_3));
             ceiling_4_3.isExist(1, 6, 2);
@@ -41,11 +43,15 @@ namespace DAL.Tests
                 new LocalFloorsEntry_4_2 { manpik = 6, brand = 2, shekel_floor = 300, cnp_floor = 150, refund_cnp_floor = 60 } } }));
             ceiling_4_2.isExist(6, 2);
             Assert.Equal((1, 300, 150, 60), (ceiling_4_2.iEntry, ceiling_4_2.ceilD.shekelFloor, ceiling_4_2.ceilD.cnpFloor, ceiling_4_2.ceilD.refundCnpFloor));
+            ceiling_4_2.isExist(6, 3);
+            Assert.Equal(ErrorGlobal.InternalErr147, ceiling_4_2.status);
 
             Ceiling_4_4Ex ceiling_4_4 = new Ceiling_4_4Ex(new clsShareDetails(), write(new TekrotCartTayarInfo_4_4 { no_entries = 1, tourist_floors = new[] {
                 new TouristFloorsEntry_4_4 { brand = 3, shekel_floor = 500, delek_floor = 20, DCC_min_floor = 1000 } } }));
             ceiling_4_4.isExist(3);
             Assert.Equal((0, 500, 20, 1000), (ceiling_4_4.iEntry, ceiling_4_4.ceilD.shekelFloor, ceiling_4_4.ceilD.clOfflineFloor, ceiling_4_4.ceilD.dccMinFloor));
+            ceiling_4_4.isExist(4);
+            Assert.Equal(ErrorGlobal.InternalErr149, ceiling_4_4.status);
         }
 
         [Fact]
@@ -72,6 +78,7 @@ namespace DAL.Tests
             Assert.Equal(ErrorGlobal.InternalErr147, ceiling_4_2.status);
 
             Ceiling_4_3Ex ceiling_4_3 = new Ceiling_4_3Ex(new clsShareDetails(), table_4_3);
+            ceiling_4_3.isExist(1, 6, 2);
             ceiling_4_3.isExist(1, 6, 3);
             Assert.Equal(ErrorGlobal.InternalErr148, ceiling_4_3.status);
 

@@ -17,13 +17,15 @@ namespace DAL.Tests
             param_3_2.isExist(6, 2);
             Assert.Equal((1, ErrorGlobal.CommonOK1000), (param_3_2.iEntry, param_3_2.status));
             param_3_2 = new Param_3_2Ex(new clsShareDetails(), param_3_2.info);
+            param_3_2.isExist(6, 1);
             param_3_2.isExist(2, 6);
-            Assert.Equal(ErrorGlobal.InternalErr141, param_3_2.status);
+            Assert.Equal((-1, ErrorGlobal.InternalErr141), (param_3_2.iEntry, param_3_2.status));
 
             Param_3_3Ex param_3_3 = new Param_3_3Ex(new clsShareDetails(), write(new ParammSolekCartTayarInfo { num_entries = 1, touristParams = new[] { new BrandEntry { brand = 3 } } }));
             param_3_3.isExist(3);
             Assert.Equal(0, param_3_3.iEntry);
             param_3_3 = new Param_3_3Ex(new clsShareDetails(), param_3_3.info);
+            param_3_3.isExist(3);
             param_3_3.isExist(4);
             Assert.Equal(ErrorGlobal.InternalErr142, param_3_3.status);
         }
@@ -55,14 +57,17 @@ namespace DAL.Tests
             param_3_6_1.isExist(-1);
             Assert.Equal((-1, 418), (param_3_6_1.iEntry, (int)param_3_6_1.status));
             param_3_6_1 = new Param_3_6_1Ex(new clsShareDetails(), param_3_6_1.info);
+            param_3_6_1.isExist(100);
             param_3_6_1.isExist(200);
             Assert.Equal(143, (int)param_3_6_1.status);
 
             Param_3_6_3Ex param_3_6_3 = new Param_3_6_3Ex(new clsShareDetails(), new MoadonLeumiCardInfo_3_6_3 { No_entries = 2, ARR_M_LEUMI = clubs });
+            param_3_6_3.isExist(100);
             param_3_6_3.isExist(-1);
             Assert.Equal(144, (int)param_3_6_3.status);
 
             Param_3_6_4Ex param_3_6_4 = new Param_3_6_4Ex(new clsShareDetails(), new MesparMoadonCalInfo_3_6_4 { no_entries = 2, ARR_M_CAL = clubs });
+            param_3_6_4.isExist(100);
             param_3_6_4.isExist(600);
             Assert.Equal(145, (int)param_3_6_4.status);
         }
@@ -91,14 +96,17 @@ namespace DAL.Tests
         public void anUnknownCardTypeIsReported()
         {
             Param_6_1Ex param_6_1 = new Param_6_1Ex(new clsShareDetails(), new TkefimIsraInfo_6_1 { no_entries = 2, repetition = cardTypes });
+            param_6_1.isExist(1);
             param_6_1.isExist(3);
             Assert.Equal((-1, 150), (param_6_1.iEntry, (int)param_6_1.status));
 
             Param_6_2Ex param_6_2 = new Param_6_2Ex(new clsShareDetails(), new TkefimCalInfo_6_2 { no_entries = 2, repetition = cardTypes });
+            param_6_2.isExist(1);
             param_6_2.isExist(3);
             Assert.Equal(151, (int)param_6_2.status);
 
             Param_6_3Ex param_6_3 = new Param_6_3Ex(new clsShareDetails(), new TkefimFutureInfo_6_3 { num_card_types = 2, repetition = cardTypes });
+            param_6_3.isExist(1);
             param_6_3.isExist(3);
             Assert.Equal(152, (int)param_6_3.status);
         }

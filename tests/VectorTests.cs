@@ -49,7 +49,8 @@ namespace DAL.Tests
         [Fact]
         public void anUnknownCardOrABadMethodIsReported()
         {
-            Vector_5_90Ex vector = identify("4580123456789", out int cardNameCode, out int cardType);
+            Vector_5_90Ex vector = identify("4580123456789012", out int cardNameCode, out int cardType);
+            vector.isExist("4580123456789", ref cardNameCode, ref cardType);
             Assert.Equal((-1, -1, -1, ErrorGlobal.KOD_ZIHUY_LO_TAKIN), (vector.iEntry, cardNameCode, cardType, vector.status));
 
             vector = identify("4000501234567890", out cardNameCode, out cardType);
@@ -63,6 +64,7 @@ namespace DAL.Tests
             solek.isExist(6);
             Assert.Equal((1, ErrorGlobal.CommonOK1000), (solek.iEntry, solek.status));
             solek = new Vector_5_91Ex(solek.info);
+            solek.isExist(1);
             solek.isExist(2);
             Assert.Equal((-1, ErrorGlobal.KOD_SOLEK_LO_TAKIN), (solek.iEntry, solek.status));
 
@@ -70,6 +72,7 @@ namespace DAL.Tests
             brand.isExist(3);
             Assert.Equal(0, brand.iEntry);
             brand = new Vector_5_92Ex(brand.info);
+            brand.isExist(3);
             brand.isExist(4);
             Assert.Equal(ErrorGlobal.KOD_BRAND_LO_TAKIN, brand.status);
 
@@ -77,6 +80,7 @@ namespace DAL.Tests
             manpik.isExist(6);
             Assert.Equal(0, manpik.iEntry);
             manpik = new Vector_5_93Ex(manpik.info);
+            manpik.isExist(6);
             manpik.isExist(7);
             Assert.Equal(ErrorGlobal.KOD_MONAIT_LO_TAKIN, manpik.status);
         }
@@ -88,6 +92,7 @@ namespace DAL.Tests
             vector.isExist(201);
             Assert.Equal((1, ErrorGlobal.CommonOK1000), (vector.iEntry, vector.status));
             vector = new Vector_5_11Ex(new clsShareDetails(), vector.info);
+            vector.isExist(101);
             vector.isExist(999);
             Assert.Equal(106, (int)vector.status);
         }
@@ -104,6 +109,8 @@ namespace DAL.Tests
             vector_5_15.isExist(3, 1);
             clsManpikD manpikD = vector_5_15.manpikD;
             Assert.Equal((1, 7, (SpType)2, 4, 1, 1, 12, 1), (vector_5_15.iEntry, manpikD.dcode, manpikD.spType, manpikD.floorNo, manpikD.mPhoneAuth, manpikD.mRagilAuth, manpikD.mNumPayment, manpikD.mPaymentAuth));
+            vector_5_15.isExist(3, 9);
+            Assert.Equal((-1, 108), (vector_5_15.iEntry, (int)vector_5_15.status));
 
             manpikD = new clsManpikD();
             Vector_5_31Ex vector_5_31 = new Vector_5_31Ex(new clsShareDetails(), manpikD, write(new VectorInfo_5_31 { no_entries = 1, repeat = new[] { permissions(2, 1, 999) } }));
@@ -113,10 +120,14 @@ namespace DAL.Tests
             Vector_5_1Ex vector_5_1 = new Vector_5_1Ex(new clsShareDetails(), write(new VectorInfo1 { no_entries = 1, repeat = new[] { new VectorEntry1 { card_type = 5, dcode = 8, m_num_payment_auth = 0 } } }));
             vector_5_1.isExist(5);
             Assert.Equal((8, 2, 0), (vector_5_1.manpikD.dcode, vector_5_1.manpikD.mRagilAuth, vector_5_1.manpikD.mPaymentAuth));
+            vector_5_1.isExist(6);
+            Assert.Equal((-1, 101), (vector_5_1.iEntry, (int)vector_5_1.status));
 
             Vector_5_41Ex vector_5_41 = new Vector_5_41Ex(new clsShareDetails(), write(new VectorInfo_5_41 { no_entries = 1, repeat = new[] { new VectorEntry_5_41 { manpik = 6, card_type = 5, dcode = 9, m_num_payment_auth = 3 } } }));
             vector_5_41.isExist(6, 5);
             Assert.Equal((9, 1), (vector_5_41.manpikD.dcode, vector_5_41.manpikD.mPaymentAuth));
+            vector_5_41.isExist(7, 5);
+            Assert.Equal((-1, 113), (vector_5_41.iEntry, (int)vector_5_41.status));
         }
 
         [Fact]
@@ -128,6 +139,7 @@ namespace DAL.Tests
             Assert.Equal((108, -1), ((int)vector_5_15.status, vector_5_15.manpikD.dcode));
 
             Vector_5_31Ex vector_5_31 = new Vector_5_31Ex(new clsShareDetails(), new clsManpikD(), new VectorInfo_5_31 { no_entries = 1, repeat = info.repeat });
+            vector_5_31.isExist(2, 1);
             vector_5_31.isExist(3, 1);
             Assert.Equal(111, (int)vector_5_31.status);
 
@@ -160,6 +172,7 @@ namespace DAL.Tests
             vector.isExist(8);
             Assert.Equal(1, vector.iEntry);
             vector = new Vector_5_81Ex(vector.info);
+            vector.isExist(4);
             vector.isExist(5);
             Assert.Equal(117, (int)vector.status);
         }

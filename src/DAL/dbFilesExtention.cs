@@ -49,6 +49,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null) {
                     status = (ErrorGlobal)77;
                     return;
@@ -119,6 +120,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null) {
                     status = (ErrorGlobal)78;
                     return;
@@ -184,6 +186,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null) {
                     status = (ErrorGlobal)79;
                     return;
@@ -250,6 +253,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null) {
                     status = (ErrorGlobal)80;
                     return;
@@ -319,6 +323,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null) {
                     status = (ErrorGlobal)81;
                     return;
@@ -388,6 +393,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null) {
                     status = (ErrorGlobal)82;
                     return;
@@ -458,6 +464,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null) 
                 {
                     status = (ErrorGlobal)55;
@@ -537,6 +544,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null)
                 {
                     status = (ErrorGlobal)57;
@@ -659,6 +667,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null)
                 {
                     status = (ErrorGlobal)51;
@@ -781,6 +790,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null)
                 {
                     status = (ErrorGlobal)59;
@@ -900,6 +910,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null)
                 {
                     status = (ErrorGlobal)61;
@@ -1068,6 +1079,7 @@ namespace DAL
         {
             try
             {
+                iEntry = -1;
                 if (_info == null)
                 {
                     status = (ErrorGlobal)65;

@@ -47,6 +47,7 @@ namespace DAL
 				string cardPrefix = sCardNumber.Substring(0, 6);
 				cardNameCode = -1;
 				cardType = -1;
+				base.iEntry = -1;
 				if (this._info == null)
 				{
 					base.status = ErrorGlobal.VEC_5_90_NOT_OPEN;

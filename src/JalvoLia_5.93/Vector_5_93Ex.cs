@@ -44,6 +44,7 @@ namespace DAL
 		{
 			try
 			{
+				base.iEntry = -1;
 				if (this._info == null)
 				{
 					base.status = ErrorGlobal.VEC_5_93_NOT_OPEN;

@@ -47,6 +47,7 @@ namespace DAL
         {
             try
             {
+                this.iEntry = -1;
                 if (_info == null)
                 {
                     this.status = ErrorGlobal.InternalErr83;//intErr

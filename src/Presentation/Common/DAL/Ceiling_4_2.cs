@@ -46,6 +46,7 @@ namespace DAL
         {
             try
             {
+                this.iEntry = -1;
                 if (_info == null)
                 {
                     this.status = ErrorGlobal.InternalErr84;//intErr

@@ -45,6 +45,7 @@ namespace DAL
         {
             try
             {
+                this.iEntry = -1;
                 if (_info == null)
                 {
                     this.status = ErrorGlobal.InternalErr86;//intErr

@@ -36,6 +36,7 @@ namespace DAL
         {
             try
             {
+                this.iEntry = -1;
                 if (_info == null)
                 {
                     this.status = ErrorGlobal.InternalErr75;
