@@ -76,7 +76,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException = e.Message;
             }
         }
@@ -142,7 +142,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException = e.Message;
             }
         }
@@ -208,7 +208,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException = e.Message;
             }
         }
@@ -279,7 +279,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException = e.Message;
             }
         }
@@ -349,7 +349,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException = e.Message;
             }
         }
@@ -420,7 +420,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException = e.Message;
             }
         }
@@ -486,7 +486,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -569,7 +569,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -608,7 +608,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -691,7 +691,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -730,7 +730,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -815,7 +815,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -854,7 +854,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException = e.Message;
             }
         }
@@ -935,7 +935,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -974,7 +974,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -1036,7 +1036,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -1101,7 +1101,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
@@ -1183,7 +1183,7 @@ namespace DAL
             }
             catch (System.Exception e)
             {
-                status = (ErrorGlobal)997;
+                status = ErrorGlobal.inner_intErr;
                 sException= e.Message;
             }
         }
