@@ -300,7 +300,7 @@ namespace DAL
                     iAshReasonNetivot = (int)AshReasonLastIndex.Length;
                 if (iAshReasonTens > (int)AshReasonLength.lastIndex - 1)
                     iAshReasonTens = (int)AshReasonLength.lastIndex - 1;
-                int iTemp = Convert.ToInt32(Math.Pow(2, (double)(iAshReasonNetivot)));
+                int iTemp = Convert.ToInt32(Math.Pow(2, iAshReasonNetivot));
                 if ((ashreas[iAshReasonTens] & iTemp) == 0)
                     ashreas[iAshReasonTens] += Convert.ToByte((iTemp));
             }
@@ -328,7 +328,7 @@ namespace DAL
                     iServerOffMsgNetivot = (int)ServerOffMsgLastIndex.Length;
                 if (iServerOffMsgTens > (int)ServerOffMsgLength.lastIndex - 1)
                     iServerOffMsgTens = (int)ServerOffMsgLength.lastIndex - 1;
-                int iTemp = Convert.ToInt32(Math.Pow(2, (double)(iServerOffMsgNetivot)));
+                int iTemp = Convert.ToInt32(Math.Pow(2, iServerOffMsgNetivot));
                 if ((serveroffdemand[iServerOffMsgTens] & iTemp) == 0)
                     serveroffdemand[iServerOffMsgTens] += Convert.ToByte((iTemp));
             }
@@ -371,7 +371,7 @@ namespace DAL
                     iServerOffDemandNetivot = (int)ServerOffMsgLastIndex.Length;
                 if (iServerOffDemandTens > (int)AshReasonLength.lastIndex - 1)
                     iServerOffDemandTens = (int)AshReasonLength.lastIndex - 1;
-                int iTemp = Convert.ToInt32(Math.Pow(2, (double)(iServerOffDemandNetivot)));
+                int iTemp = Convert.ToInt32(Math.Pow(2, iServerOffDemandNetivot));
                 if ((serveroffdemand[iServerOffDemandTens] & iTemp) == 0)
                     return false;
                 return true;
@@ -398,7 +398,7 @@ namespace DAL
                     iAshReasonNetivot = (int)AshReasonLastIndex.Length;
                 if (iAshReasonTens > (int)AshReasonLength.lastIndex - 1)
                     iAshReasonTens = (int)AshReasonLength.lastIndex - 1;
-                int iTemp = Convert.ToInt32(Math.Pow(2, (double)(iAshReasonNetivot)));
+                int iTemp = Convert.ToInt32(Math.Pow(2, iAshReasonNetivot));
                 if ((ashreas[iAshReasonTens] & iTemp) == 0)
                     return false;
                 return true;
@@ -415,13 +415,12 @@ namespace DAL
         {
             try
             {
-                bool bCeiling = true;
-                for (int iTensTemp = 0; (int)iTensTemp < (int)AshReasonLength.lastIndex; iTensTemp++)
+                for (int iTensTemp = 0; iTensTemp < (int)AshReasonLength.lastIndex; iTensTemp++)
                 {
                     for (int iNetivotTemp = 0; iNetivotTemp < 8; iNetivotTemp++)
                     {
                         int iReasonBit = iTensTemp * 10 + iNetivotTemp;
-                        int iTemp = Convert.ToInt32(Math.Pow(2, (double)(iNetivotTemp)));
+                        int iTemp = Convert.ToInt32(Math.Pow(2, iNetivotTemp));
                         if (!iReasonBit.Equals((int)AshReason.baseBankAuthFailed40) &&
                             !iReasonBit.Equals((int)AshReason.exceedLimitCredit64) &&
                             !iReasonBit.Equals((int)AshReason.noAuthCodeGiven57))
@@ -431,7 +430,7 @@ namespace DAL
                         }
                     }
                 }
-                return bCeiling;
+                return true;
             }
             catch (Exception)
             {
@@ -452,7 +451,7 @@ namespace DAL
                     iAshReasonNetivot = (int)AshReasonLastIndex.Length;
                 if (iAshReasonTens > (int)AshReasonLength.lastIndex - 1)
                     iAshReasonTens = (int)AshReasonLength.lastIndex - 1;
-                int iTemp = Convert.ToInt32(Math.Pow(2, (double)(iAshReasonNetivot)));
+                int iTemp = Convert.ToInt32(Math.Pow(2, iAshReasonNetivot));
                 if ((ashreas[iAshReasonTens] & iTemp) != 0)
                     ashreas[iAshReasonTens] -= Convert.ToByte((iTemp));
             }
@@ -466,7 +465,7 @@ namespace DAL
         /// <returns></returns>
         public bool isAshReasonEmpty()
         {
-            for (int iAshReasonTens = 0; (int)iAshReasonTens < (int)AshReasonLength.lastIndex; iAshReasonTens++)
+            for (int iAshReasonTens = 0; iAshReasonTens < (int)AshReasonLength.lastIndex; iAshReasonTens++)
                 if (ashreas[iAshReasonTens] != 0)
                     return false;
             return true;
